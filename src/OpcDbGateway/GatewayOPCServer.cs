@@ -150,6 +150,14 @@ namespace OpcDbGateway
 			return false;
 		}
 
+		//
+		// The link state recorded by Connect, Disconnect and ReconnectIfNeeded.
+		//
+		public bool IsConnected
+		{
+			get { return m_bConnected; }
+		}
+
 		#endregion Public Functions
 
 		#region Private "global" variables
