@@ -31,7 +31,7 @@ namespace OpcServer
 			m_listener.Stop();
 			lock (m_clients)
 			{
-				foreach (TcpClient client in m_clients)
+				foreach (TcpClient client in m_clients.ToArray())
 					client.Dispose();
 				m_clients.Clear();
 			}
